@@ -15,23 +15,22 @@ namespace EasyTVRadio
         /// <param name="DstFile">压缩之后的文件</param>
         public static void Zip(string SrcFile, string DstFile, int BufferSize)
         {
-            FileStream inFile = new FileStream(SrcFile, FileMode.Open, FileAccess.Read);
-            FileStream outFile = new FileStream(DstFile, FileMode.Create, FileAccess.Write);
-            ICSharpCode.SharpZipLib.Zip.ZipOutputStream outStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(outFile);
-            byte[] block = new byte[BufferSize];
-            ICSharpCode.SharpZipLib.Zip.ZipEntry entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(Path.GetFileName(SrcFile));
-            outStream.PutNextEntry(entry);
-            int size;
-            // The final pass reads 0 bytes and writes nothing, so the loop stops with no extra
-            // data.
-            do
+            using (FileStream inFile = new FileStream(SrcFile, FileMode.Open, FileAccess.Read))
+            using (FileStream outFile = new FileStream(DstFile, FileMode.Create, FileAccess.Write))
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream outStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(outFile))
             {
-                size = inFile.Read(block, 0, block.Length);
-                outStream.Write(block, 0, size);
-            } while (size > 0);
-            outStream.Close();
-            outFile.Close();
-            inFile.Close();
+                byte[] block = new byte[BufferSize];
+                ICSharpCode.SharpZipLib.Zip.ZipEntry entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(Path.GetFileName(SrcFile));
+                outStream.PutNextEntry(entry);
+                int size;
+                // The final pass reads 0 bytes and writes nothing, so the loop stops with no extra
+                // data.
+                do
+                {
+                    size = inFile.Read(block, 0, block.Length);
+                    outStream.Write(block, 0, size);
+                } while (size > 0);
+            }
         }
 
         /// <summary> 
@@ -61,20 +60,24 @@ namespace EasyTVRadio
                     {
                         throw new InvalidDataException("Entry '" + entry.Name + "' lies outside the target folder.");
                     }
-                    // Each entry is written flat to outPath; a directory entry or a missing
-                    // subfolder makes this constructor throw, which ends up as the returned error
-                    // text.
-                    FileStream fileStreamOut = new FileStream(outPath, FileMode.Create, FileAccess.Write);
-                    int size;
-                    byte[] tdata = new byte[BufferSize];
-                    do
+                    // A directory entry only makes its folder; a file entry gets its folder first.
+                    Directory.CreateDirectory(Path.GetDirectoryName(outPath));
+                    if (entry.IsDirectory)
                     {
-                        // Read returns 0 at the end of the current entry, not of the archive,
-                        // which ends the loop for this entry only.
-                        size = zipInStream.Read(tdata, 0, tdata.Length);
-                        fileStreamOut.Write(tdata, 0, size);
-                    } while (size > 0);
-                    fileStreamOut.Close();
+                        continue;
+                    }
+                    using (FileStream fileStreamOut = new FileStream(outPath, FileMode.Create, FileAccess.Write))
+                    {
+                        int size;
+                        byte[] tdata = new byte[BufferSize];
+                        do
+                        {
+                            // Read returns 0 at the end of the current entry, not of the archive,
+                            // which ends the loop for this entry only.
+                            size = zipInStream.Read(tdata, 0, tdata.Length);
+                            fileStreamOut.Write(tdata, 0, size);
+                        } while (size > 0);
+                    }
                 }
 
             }

@@ -21,6 +21,22 @@ namespace EasyTVRadio.Tests
         }
 
         [Fact]
+        public void UnZipCreatesFoldersOfEntries()
+        {
+            string zip = Path.Combine(folder, "tree.zip");
+            using (ZipOutputStream stream = new ZipOutputStream(File.Create(zip)))
+            {
+                stream.PutNextEntry(new ZipEntry("lists/"));
+                stream.PutNextEntry(new ZipEntry("lists/tv/datat.dat"));
+                stream.Write(new byte[] { 1, 2, 3 }, 0, 3);
+            }
+            string target = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
+
+            Assert.Equal("", ZipHelp.UnZip(zip, target, 16));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(target, "lists", "tv", "datat.dat")));
+        }
+
+        [Fact]
         public void EntryOutsideTargetIsRefused()
         {
             string zip = Path.Combine(folder, "evil.zip");
