@@ -95,8 +95,7 @@ namespace EasyTVRadio
 
             // The restart flag makes the new copy skip the running-copy check, since the exiting
             // copy may still be alive. It is cleared at once, so only one launch skips it.
-            string RS = ini.IniReadValue("Main", "Restarting");
-            if (RS == "1")
+            if (ini.IniReadValue("Main", "Restarting") == "1")
             {
                 ini.IniWriteValue("Main", "Restarting", "0");
                 restarting = true;
