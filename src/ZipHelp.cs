@@ -37,25 +37,25 @@ namespace EasyTVRadio
         /// 解压指定的压缩包文件
         /// </summary> 
         /// <param name="SrcFile">包含完整路径的文件名</param>
-        /// <param name="DstFile">需要解压到的路径</param>
-        public static string UnZip(string SrcFile, string DstFile, int BufferSize)
+        /// <param name="DstFolder">需要解压到的路径</param>
+        public static string UnZip(string SrcFile, string DstFolder, int BufferSize)
         {
             FileStream fileStreamIn = null;
             ICSharpCode.SharpZipLib.Zip.ZipInputStream zipInStream = null;
-            string ErroInfo = "";
+            string ErrorInfo = "";
             try
             {
                 fileStreamIn = new FileStream(SrcFile, FileMode.Open, FileAccess.Read);
                 zipInStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fileStreamIn);
                 // The trailing separator makes basePath end in a backslash, so a sibling folder
                 // such as "out2" beside "out" cannot pass the prefix check below.
-                string basePath = Path.GetFullPath(DstFile + @"\");
+                string basePath = Path.GetFullPath(DstFolder + @"\");
                 ICSharpCode.SharpZipLib.Zip.ZipEntry entry;
                 while ((entry = zipInStream.GetNextEntry()) != null)
                 {
                     // GetFullPath resolves ".." segments first, so an entry name like "..\x.txt"
-                    // yields a path outside DstFile and is rejected before any file is created.
-                    string outPath = Path.GetFullPath(DstFile + @"\" + entry.Name);
+                    // yields a path outside DstFolder and is rejected before any file is created.
+                    string outPath = Path.GetFullPath(DstFolder + @"\" + entry.Name);
                     if (!outPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                     {
                         throw new InvalidDataException("Entry '" + entry.Name + "' lies outside the target folder.");
@@ -69,13 +69,13 @@ namespace EasyTVRadio
                     using (FileStream fileStreamOut = new FileStream(outPath, FileMode.Create, FileAccess.Write))
                     {
                         int size;
-                        byte[] tdata = new byte[BufferSize];
+                        byte[] block = new byte[BufferSize];
                         do
                         {
                             // Read returns 0 at the end of the current entry, not of the archive,
                             // which ends the loop for this entry only.
-                            size = zipInStream.Read(tdata, 0, tdata.Length);
-                            fileStreamOut.Write(tdata, 0, size);
+                            size = zipInStream.Read(block, 0, block.Length);
+                            fileStreamOut.Write(block, 0, size);
                         } while (size > 0);
                     }
                 }
@@ -83,11 +83,11 @@ namespace EasyTVRadio
             }
             catch (ICSharpCode.SharpZipLib.Zip.ZipException ex)
             {
-                ErroInfo = "There was an error while extracting the data: " + ex.Message;
+                ErrorInfo = "There was an error while extracting the data: " + ex.Message;
             }
             catch (Exception e)
             {
-                ErroInfo = "There was an error while processing the data: " + e.Message;
+                ErrorInfo = "There was an error while processing the data: " + e.Message;
             }
             finally
             {
@@ -102,7 +102,7 @@ namespace EasyTVRadio
             }
             // An empty string means every entry was extracted; otherwise extraction stopped at the
             // first failing entry.
-            return ErroInfo;
+            return ErrorInfo;
         }
     }
 }
