@@ -1,8 +1,5 @@
 using System;
-using System.Windows.Forms;
-using System.Net.Cache;
 using System.IO;
-using System.Web;
 
 namespace EasyTVRadio
 {
