@@ -98,13 +98,13 @@ namespace EasyTVRadio
         {
             ColHeader clickedCol = (ColHeader)lvwChannels.Columns[e.Column];
             clickedCol.ascending = !clickedCol.ascending;
-            ArrayList SortArray = new ArrayList();
+            ArrayList arrSort = new ArrayList();
             foreach (ListViewItem item in lvwChannels.Items)
-                SortArray.Add(new SortWrapper(item, e.Column));
-            SortArray.Sort(new SortWrapper.SortComparer(clickedCol.ascending));
+                arrSort.Add(new SortWrapper(item, e.Column));
+            arrSort.Sort(new SortWrapper.SortComparer(clickedCol.ascending));
             lvwChannels.BeginUpdate();
             lvwChannels.Items.Clear();
-            foreach (SortWrapper wrapper in SortArray)
+            foreach (SortWrapper wrapper in arrSort)
                 lvwChannels.Items.Add(wrapper.sortItem);
             lvwChannels.EndUpdate();
         }
